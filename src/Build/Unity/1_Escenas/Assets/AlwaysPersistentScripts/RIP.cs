@@ -1,0 +1,7 @@
+using System;
+
+public static class RIP
+{
+	[NonSerialized] 
+	public static string nameRIP = string.Empty;
+}
