@@ -36,6 +36,7 @@ public class GestionSettings : MonoBehaviour {
 		}
   
         void Start(){
+		PermanentVariables.settings=false;
 		Application.LoadLevel(2);
         }
 		

@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// Plays the game through the host in-process, with the player's commands, from a fresh state.
+public abstract class Play
+{
+	protected readonly Host host = new Host ();
+	// What the last command printed, and the last screen of it.
+	protected string printed, screen;
+
+	protected Play ()
+	{
+		File.Delete ("PlayerPrefs.txt");
+		Restart ();
+	}
+
+	// A new start of the program: its static state anew, the saved prefs kept.
+	protected void Restart ()
+	{
+		foreach (Type type in new[] { typeof(PermanentVariables), typeof(PermanentSettings), typeof(PermanentContinue), typeof(RIP) })
+			type.TypeInitializer.Invoke (null, null);
+		Printed (host.Start ());
+	}
+
+	void Printed (string text)
+	{
+		printed = text;
+		if (text.Contains ("--- "))
+			screen = text.Substring (text.LastIndexOf ("--- ", text.LastIndexOf (" ---")));
+	}
+
+	protected string Run (params string[] commands)
+	{
+		foreach (string command in commands)
+			Printed (host.Run (command));
+		return printed;
+	}
+
+	protected static juego Game => GameObject.Find ("Juego").GetComponent<juego> ();
+
+	protected static UnityScript.Lang.Array Cards (int player) => (UnityScript.Lang.Array)PermanentContinue.cartasACTIVASjugadores [player];
+
+	// A new game of these players, the first of them to play.
+	protected void NewGame (params string[] names)
+	{
+		Run ("click Nueva Partida", "type #1 " + names.Length);
+		for (int i = 0; i < names.Length; i++)
+			Run ("type #" + (i + 2) + " " + names [i]);
+		Run ("click Siguiente");
+		PermanentContinue.actualjugador = 1;
+	}
+
+	// The player whose turn it is draws this card and flips it.
+	protected string Draw (string card)
+	{
+		Game.cartasmonton.Remove (card);
+		Game.cartasmonton.Insert (0, card);
+		return Run ("click Sacar carta", "tap Carta");
+	}
+}
