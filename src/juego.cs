@@ -99,7 +99,7 @@ public class juego : MonoBehaviour
 					addcardtojournal = addcardtojournal + "idioma[51]";
 					PermanentContinue.journal.Add (addcardtojournal);
 				}
-				PermanentContinue.cartasACTIVASjugadores [PermanentContinue.actualjugador] = new Array ();
+				PermanentContinue.cartasACTIVASjugadores.RemoveAt (PermanentContinue.actualjugador);
 				if (PermanentContinue.cartasporrepartir.Count > 0) {
 					RandomizeArray (PermanentContinue.cartasporrepartir);
 				}

@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +15,28 @@ public abstract class Play
 	// What the last command printed, and the last screen of it.
 	protected string printed, screen;
 
+	// The game's static state as the program starts, taken before any test plays.
+	static readonly List<(FieldInfo, object)> fresh = new List<(FieldInfo, object)> ();
+
+	static Play ()
+	{
+		foreach (Type type in new[] { typeof(PermanentVariables), typeof(PermanentSettings), typeof(PermanentContinue), typeof(RIP) })
+			foreach (FieldInfo field in type.GetFields (BindingFlags.Static | BindingFlags.Public))
+				fresh.Add ((field, Copy (field.GetValue (null))));
+	}
+
+	static object Copy (object value)
+	{
+		if (value is Hashtable table)
+			return new Hashtable (table);
+		if (!(value is UnityScript.Lang.Array array))
+			return value;
+		UnityScript.Lang.Array copy = new UnityScript.Lang.Array ();
+		foreach (object item in array)
+			copy.Add (Copy (item));
+		return copy;
+	}
+
 	protected Play ()
 	{
 		File.Delete ("PlayerPrefs.txt");
@@ -21,8 +46,8 @@ public abstract class Play
 	// A new start of the program: its static state anew, the saved prefs kept.
 	protected void Restart ()
 	{
-		foreach (Type type in new[] { typeof(PermanentVariables), typeof(PermanentSettings), typeof(PermanentContinue), typeof(RIP) })
-			type.TypeInitializer.Invoke (null, null);
+		foreach (var (field, value) in fresh)
+			field.SetValue (null, Copy (value));
 		Printed (host.Start ());
 	}
 
