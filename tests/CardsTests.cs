@@ -27,6 +27,19 @@ public class CardsTests : Play
 	}
 
 	[Fact]
+	public void ASwipeInTheDetailsViewShowsTheNextCard ()
+	{
+		Draw ("S17");
+		Run ("click Acabar turno", "click Pasar", "click Acabar turno", "click Pasar", "click Acabar turno");
+		Draw ("S19");
+		Run ("click Acabar turno", "click Ver Status", "click Ana", "click S17", "swipe 300 400 100 400");
+		Assert.Equal ("S19", PermanentContinue.statusselectedcard);
+		Run ("click Descartar");
+		Assert.Equal (new object[] { "S17", "-1" }, Cards (1).ToArray ());
+		Assert.Equal ("S19", Game.cartasusadas [0]);
+	}
+
+	[Fact]
 	public void AnInstantIsKeptInTheHandThenUsedThroughTheAnimationScene ()
 	{
 		Draw ("I01");

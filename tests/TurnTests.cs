@@ -74,11 +74,11 @@ public class TurnTests : Play
 		Run ("click Acabar turno");
 		Draw ("S26");
 		Run ("click Acabar turno");
-		PermanentContinue.cartasACTIVASjugadores [3] = new UnityScript.Lang.Array ("SI21", "-1", "I01", "0");
+		PermanentContinue.cartasACTIVASjugadores [3] = new UnityScript.Lang.Array ("SI21", "-1", "SI26", "-1", "I01", "0");
 		Draw ("M14");
 		Assert.Empty (Cards (1));
 		Assert.Equal (new object[] { "S26", "3" }, Cards (0).ToArray ());
-		Assert.Equal (new object[] { "SI21", "-1", "I01", "0" }, Cards (3).ToArray ());
+		Assert.Equal (new object[] { "SI21", "-1", "SI26", "-1", "I01", "0" }, Cards (3).ToArray ());
 		Assert.Contains ("S05", Game.cartasmonton.Cast<string> ());
 	}
 
