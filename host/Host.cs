@@ -39,9 +39,6 @@ public class Host
 	public string Start ()
 	{
 		Application.quit = false;
-		Application.openedURLs.Clear ();
-		GUI.click = null;
-		GUI.textField = 0;
 		Load (0);
 		return Frames ();
 	}
@@ -61,19 +58,21 @@ public class Host
 			GUI.text = field.Length > 1 ? field [1] : "";
 			return Frames ();
 		case "tap":
+			if (GameObject.Find (argument) == null)
+				break;
 			Vector3 position = GameObject.Find (argument).transform.position;
 			return Frames (() => {
 				Input.mouseButton = true;
 				Input.mousePosition = position;
 			});
 		case "key":
-			KeyCode key = Enum.Parse<KeyCode> (argument);
+			KeyCode key = Enum.Parse<KeyCode> (argument, true);
 			return Frames (() => Input.keyDown = key, () => Input.keyUp = key);
 		case "swipe":
 			float[] p = Array.ConvertAll (argument.Split (' ', StringSplitOptions.RemoveEmptyEntries), float.Parse);
 			return Frames (() => Touches (TouchPhase.Began, p [0], p [1]), () => Touches (TouchPhase.Moved, p [2], p [3]), () => Touches (TouchPhase.Ended, p [2], p [3]));
 		}
-		printed.Append ("unknown command: " + command + Environment.NewLine);
+		printed.Append ("not understood: " + command + Environment.NewLine);
 		return Flush ();
 	}
 
