@@ -16,7 +16,7 @@ namespace UnityEngine
 	{
 		// The objects of the loaded scene; the host fills it.
 		public static readonly List<GameObject> scene = new List<GameObject> ();
-		public readonly List<Component> components = new List<Component> ();
+		readonly List<Component> components = new List<Component> ();
 		public Transform transform;
 
 		public GameObject (string name)
