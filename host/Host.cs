@@ -58,9 +58,10 @@ public class Host
 			GUI.text = field.Length > 1 ? field [1] : "";
 			return Frames ();
 		case "tap":
-			if (GameObject.Find (argument) == null)
+			GameObject tapped = GameObject.Find (argument);
+			if (tapped == null)
 				break;
-			Vector3 position = GameObject.Find (argument).transform.position;
+			Vector3 position = tapped.transform.position;
 			return Frames (() => {
 				Input.mouseButton = true;
 				Input.mousePosition = position;
@@ -159,7 +160,8 @@ public class Host
 		foreach (GameObject gameObject in GameObject.scene)
 			if (gameObject.GetComponent<SpriteRenderer> () is SpriteRenderer renderer)
 				screen.Append (gameObject.name + ": " + (renderer.sprite == null ? "-" : renderer.sprite.name) + Environment.NewLine);
-		if (screen.ToString () != lastScreen)
-			printed.Append (lastScreen = screen.ToString ());
+		string text = screen.ToString ();
+		if (text != lastScreen)
+			printed.Append (lastScreen = text);
 	}
 }
