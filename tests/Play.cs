@@ -79,11 +79,17 @@ public abstract class Play
 		PermanentContinue.actualjugador = 1;
 	}
 
-	// The player whose turn it is draws this card and flips it.
-	protected string Draw (string card)
+	// This card goes to the top of the deck.
+	protected static void Top (string card)
 	{
 		Game.cartasmonton.Remove (card);
 		Game.cartasmonton.Insert (0, card);
+	}
+
+	// The player whose turn it is draws this card and flips it.
+	protected string Draw (string card)
+	{
+		Top (card);
 		return Run ("click Sacar carta", "tap Carta");
 	}
 }

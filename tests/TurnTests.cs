@@ -12,8 +12,7 @@ public class TurnTests : Play
 	[Fact]
 	public void ATurnDrawsFlipsAndPassesToTheNextPlayer ()
 	{
-		Game.cartasmonton.Remove ("A05");
-		Game.cartasmonton.Insert (0, "A05");
+		Top ("A05");
 		Assert.Contains ("Carta: RevA", Run ("click Sacar carta"));
 		Run ("tap Carta");
 		Assert.Contains ("Carta: A05", screen);
