@@ -86,6 +86,8 @@ public class MenuTests : Play
 		Run ("type #1 1", "click Siguiente");
 		Assert.DoesNotContain ("--- 5", printed);
 		Assert.Contains ("{2} Nombre\n", screen);
+		Run ("type #1", "type #2 Ana", "type #3 Luis", "click Siguiente", "click Ver Status");
+		Assert.Contains ("[4] General\n[5] Ana\n[6] Luis\n", screen);
 	}
 
 	[Fact]

@@ -252,6 +252,7 @@ public class Players : MonoBehaviour{
 							while(PermanentVariables.jugadores.Count>numplay)
                                 PermanentVariables.jugadores.RemoveAt(numplay);
 						}
+                                PermanentVariables.numplayers = numplay.ToString ();
                                 PermanentVariables.settings = true;
                                 Application.LoadLevel (5);
 				        }
