@@ -256,8 +256,6 @@ public class juego : MonoBehaviour
 						}
 						contador = contador + 1;
 					}
-					abrirarray.RemoveAt (PermanentContinue.instantintselected);
-					abrirarray.RemoveAt (PermanentContinue.instantintselected);
 				}
 				PermanentContinue.cartasACTIVASjugadores [PermanentContinue.playerhasinstantselected] = abrirarray;
 				ocultarinstantmenu = true;

@@ -102,6 +102,22 @@ public class CardsTests : Play
 	}
 
 	[Fact]
+	public void I18CopyingAnInstantLeavesTheOtherCardsOfItsUser ()
+	{
+		Draw ("I05");
+		Run ("click Acabar turno");
+		Draw ("I01");
+		Run ("click Acabar turno", "click Pasar", "click Acabar turno");
+		Draw ("I18");
+		Run ("click Usar Instant", "click Luis", "click I01", "click Usar carta");
+		Run ("click Usar Instant", "click Ana", "click I18", "click Usar carta", "click I01", "click Copiar/Usar carta");
+		Assert.Matches ("(?s)--- 4 carta ---.*--- 2 juego ---", printed);
+		Assert.Equal (new object[] { "I05", "0" }, Cards (1).ToArray ());
+		Assert.Equal (new object[] { "I01", "I18" }, Game.cartasusadas.ToArray ());
+		Assert.Equal ("Anaidioma[47]'Copypasta'idioma[48]'8 foot bitch slap'", PermanentContinue.journal [PermanentContinue.journal.Count - 1]);
+	}
+
+	[Fact]
 	public void I19TurnsIntoTheLastCardUsed ()
 	{
 		Draw ("I19");
