@@ -1789,7 +1789,7 @@ public class juego : MonoBehaviour
 
 					if (!(fp.x - lp.x <= 20)) {
 
-						if (PermanentContinue.generalintselected < (lastvar - 1) * 2) {
+						if (PermanentContinue.generalintselected < (lastvar - 1) * (PermanentContinue.usingCOPYPASTA ? 1 : 2)) {
 							PermanentContinue.generalintselected = PermanentContinue.generalintselected + 1;
 							if (!PermanentContinue.usingCOPYPASTA) {
 								PermanentContinue.generalintselected = PermanentContinue.generalintselected + 1;

@@ -226,6 +226,7 @@ namespace UnityEngine
 	{
 		public static float Abs (float f) => Math.Abs (f);
 		public static float Floor (float f) => (float)Math.Floor (f);
+		public static float Min (float a, float b) => Math.Min (a, b);
 	}
 
 	public static class Random

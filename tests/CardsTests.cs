@@ -93,12 +93,15 @@ public class CardsTests : Play
 	{
 		Draw ("I18");
 		Run ("click Acabar turno");
+		Draw ("M10");
+		Run ("click Acabar turno");
 		Draw ("A04");
 		Run ("click Acabar turno", "click Usar Instant", "click Ana", "click I18", "click Usar carta");
-		Assert.Contains ("[4] A04\n[5] Copiar/Usar carta", screen);
+		Assert.Contains ("[4] M10\n[5] A04\n[6] Copiar/Usar carta", screen);
+		Run ("swipe 300 400 100 400", "swipe 300 400 100 400");
 		Run ("click Copiar/Usar carta");
 		Assert.Equal (new object[] { "A04v2", "3" }, Cards (1).ToArray ());
-		Assert.Equal (new object[] { "A04", "I18" }, Game.cartasusadas.ToArray ());
+		Assert.Equal (new object[] { "M10", "A04", "I18" }, Game.cartasusadas.ToArray ());
 	}
 
 	[Fact]

@@ -83,6 +83,9 @@ public class MenuTests : Play
 		Assert.Contains ("{1} 2\n", screen);
 		Run ("type #1 150");
 		Assert.Contains ("{1} 99\n", screen);
+		Run ("swipe 0 0 0 5000", "type #1 6", "swipe 0 100 0 0");
+		Assert.Equal (0, GameObject.Find ("Menu").GetComponent<Players> ().alturascroll);
+		Assert.Contains ("Jugador 1:\n{2} Nombre\n", screen);
 		Run ("type #1 1", "click Siguiente");
 		Assert.DoesNotContain ("--- 5", printed);
 		Assert.Contains ("{2} Nombre\n", screen);

@@ -46,7 +46,7 @@ public class GestionSettings : MonoBehaviour {
 	ratio=(Screen.height/380.0F)*10/16;
 	
 	if(ratio<1)
-		ratio=1/ratio;
+		ratio=1;
 
 	Matrix4x4 guiMatrix=Matrix4x4.Scale(new Vector3(ratio,ratio,ratio));
 	GUI.matrix=guiMatrix;

@@ -50,7 +50,7 @@ public class Players : MonoBehaviour{
                 float fakeScreenHeight = 380; 
                 float aspect = screenHeight / fakeScreenHeight * 10 / 16f;
                 if(aspect < 1)
-                        aspect = 1 / aspect;
+                        aspect = 1;
                 
                 Matrix4x4 scaleMatrix = Matrix4x4.Scale(new Vector3(aspect,aspect,aspect));
                 GUI.matrix = scaleMatrix;
@@ -284,7 +284,7 @@ public class Players : MonoBehaviour{
                 numplay = int.Parse(PermanentVariables.numplayers);
 
             if(antiguonumplayer>numplay && Mathf.Abs(alturascroll)>numplay-nombresamostrar)        
-                alturascroll=-(alturascroll+(antiguonumplayer-numplay));
+                alturascroll=Mathf.Min(alturascroll+(antiguonumplayer-numplay), 0);
 
             if(numplay<nombresamostrar)
                 alturascroll=0;
@@ -299,7 +299,7 @@ public class Players : MonoBehaviour{
                     if (touch.phase == TouchPhase.Moved){
 			    lp = touch.position;
                             if (!showButton && !HowTo && !PermanentVariables.started) {
-			            if(fp.y-lp.y > 0 && (alturascroll < 0) && (numplay > nombresamostrar)) {
+			            if(fp.y-lp.y > 0 && (alturascroll < 0) && (numplay >= nombresamostrar)) {
 			            alturascroll+=(fp.y-lp.y)*Time.deltaTime*7.7f/10;
 			            if(alturascroll > 0) alturascroll=0;
 			            }
