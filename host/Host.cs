@@ -54,7 +54,8 @@ public class Host
 			return Frames ();
 		case "type":
 			string[] field = argument.Split (' ', 2);
-			GUI.textField = int.Parse (field [0].TrimStart ('#'));
+			if (!int.TryParse (field [0].TrimStart ('#'), out GUI.textField))
+				break;
 			GUI.text = field.Length > 1 ? field [1] : "";
 			return Frames ();
 		case "tap":
@@ -67,10 +68,13 @@ public class Host
 				Input.mousePosition = position;
 			});
 		case "key":
-			KeyCode key = Enum.Parse<KeyCode> (argument, true);
+			if (!Enum.TryParse (argument, true, out KeyCode key))
+				break;
 			return Frames (() => Input.keyDown = key, () => Input.keyUp = key);
 		case "swipe":
-			float[] p = Array.ConvertAll (argument.Split (' ', StringSplitOptions.RemoveEmptyEntries), float.Parse);
+			float[] p = Array.ConvertAll (argument.Split (' ', StringSplitOptions.RemoveEmptyEntries), word => float.TryParse (word, out float number) ? number : float.NaN);
+			if (p.Length < 4 || Array.Exists (p, float.IsNaN))
+				break;
 			return Frames (() => Touches (TouchPhase.Began, p [0], p [1]), () => Touches (TouchPhase.Moved, p [2], p [3]), () => Touches (TouchPhase.Ended, p [2], p [3]));
 		}
 		printed.Append ("not understood: " + command + Environment.NewLine);
