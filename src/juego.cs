@@ -27,7 +27,7 @@ public class juego : MonoBehaviour
 	bool ocultarinstantmenu;
 	public float cardsswitchspeed = 1.0f;
 	bool usingcardslide = false;
-	bool changingcaaaard = false;
+	bool changingcard = false;
 	public float alturascroll;
 	public float condicionbarra;
 	public float alturascrollplayers;
@@ -735,7 +735,7 @@ public class juego : MonoBehaviour
 						PermanentContinue.ocultarinstantmenu = false;
 						PermanentContinue.iscartaflipping = false;
 						PermanentContinue.iscartaflippingtocard = "XXX";
-						changingcaaaard = false;
+						changingcard = false;
 						(GameObject.Find ("Carta").GetComponent (typeof(SpriteRenderer)) as SpriteRenderer).sprite = spriteImageBorrar;
 					}
 					BotonColor (2);
@@ -819,10 +819,10 @@ public class juego : MonoBehaviour
 						float x = GameObject.Find ("Carta").transform.position.x;
 						float y = GameObject.Find ("Carta").transform.position.y;
 						float halfWidth = x - GameObject.Find ("Carta").GetComponent<Renderer> ().bounds.min.x;
-						float halfHeigh = y - GameObject.Find ("Carta").GetComponent<Renderer> ().bounds.min.y;
-						float xx = ray.origin.x;
-						float yy = ray.origin.y;
-						if (!(xx < x - halfWidth) && !(xx > x + halfWidth) && !(yy < y - halfHeigh) && !(yy > y + halfHeigh))
+						float halfHeight = y - GameObject.Find ("Carta").GetComponent<Renderer> ().bounds.min.y;
+						float xray = ray.origin.x;
+						float yray = ray.origin.y;
+						if (!(xray < x - halfWidth) && !(xray > x + halfWidth) && !(yray < y - halfHeight) && !(yray > y + halfHeight))
 							PermanentContinue.voltearcarta = 2;
 
 					}
@@ -961,7 +961,7 @@ public class juego : MonoBehaviour
 					} else if (((PermanentContinue.instantaction && PermanentContinue.playerhasinstantselected >= 0 && !PermanentContinue.usinginstantcard) || PermanentContinue.playerhasstatusselected != -1 || (PermanentContinue.verstatus && PermanentContinue.verstatusplayerint != -1)) && !PermanentContinue.usingCOPYPASTA) {
 						int contador = 0;
 						int abrircolumnas = 0;
-						float aabrilineas = 0;
+						float abrirlineas = 0;
 						float filaX = 0;
 						float tamañoanchomultiplymobile = 0;
 						float tamañoalturamultiplymobile = 0;
@@ -979,20 +979,20 @@ public class juego : MonoBehaviour
 							}
 							claseenseñar = "S";
 						}
-						int ventarinaSTATUS = 0;
+						int contadororden = 0;
 						Array tempcartaenseñar = new Array ();
 						Array listapalesantiguos = new Array ();
 						foreach (object orderstatus in cartaenseñar) {
-							if (ventarinaSTATUS % 2 == 0) {
+							if (contadororden % 2 == 0) {
 								if (orderstatus.ToString ().Substring (0, 1) == claseenseñar) {
 									tempcartaenseñar.Add (orderstatus.ToString ());
-									tempcartaenseñar.Add (cartaenseñar [ventarinaSTATUS + 1].ToString ());
+									tempcartaenseñar.Add (cartaenseñar [contadororden + 1].ToString ());
 								} else {
 									listapalesantiguos.Add (orderstatus.ToString ());
-									listapalesantiguos.Add (cartaenseñar [ventarinaSTATUS + 1].ToString ());
+									listapalesantiguos.Add (cartaenseñar [contadororden + 1].ToString ());
 								}
 							}
-							ventarinaSTATUS = ventarinaSTATUS + 1;
+							contadororden = contadororden + 1;
 						}
 
 						cartaenseñar = new Array (tempcartaenseñar);
@@ -1005,14 +1005,14 @@ public class juego : MonoBehaviour
 						else
 							PermanentContinue.cartasACTIVASjugadores [PermanentContinue.verstatusplayerint] = new Array (cartaenseñar);
 
-						int ventarina = -1;
+						int posicionmosaico = -1;
 
 						if (!PermanentContinue.instantmosaico) {
 							if (GUI.Button (new Rect (scaledScreenWidth / 2 - scaledScreenWidth / 3 / 2, scaledScreenHeight / 5 + 10, scaledScreenWidth / 3, 35), idioma [33].ToString ()) && !usingcardslide) {
 								PermanentContinue.instantmosaico = true;
 								PermanentContinue.iscartaflipping = false;
 								PermanentContinue.iscartaflippingtocard = "XXX";
-								changingcaaaard = false;
+								changingcard = false;
 							}
 						} else {
 							if (GUI.Button (new Rect (scaledScreenWidth / 2 - scaledScreenWidth / 3 / 2, scaledScreenHeight / 5 + 10, scaledScreenWidth / 3, 35), idioma [34].ToString ()))
@@ -1024,7 +1024,7 @@ public class juego : MonoBehaviour
 							alturascroll = alturamosaico;
 							foreach (object card in cartaenseñar) {
 								if (contador % 2 == 0 && card.ToString ().Substring (0, 1) == claseenseñar) {
-									ventarina = ventarina + 1;
+									posicionmosaico = posicionmosaico + 1;
 									miniimage = (Texture2D)Resources.Load ("cartas/" + listaidiomas [PermanentVariables.selectidioma.ToString ()] + "/" + card.ToString (), typeof(Texture2D));
 									if (card.ToString ().Substring (card.ToString ().Length - 2, 2) == "v2")
 										miniimage = (Texture2D)Resources.Load ("cartas/" + listaidiomas [PermanentVariables.selectidioma.ToString ()] + "/" + card.ToString ().Substring (0, card.ToString ().Length - 2), typeof(Texture2D));
@@ -1033,12 +1033,12 @@ public class juego : MonoBehaviour
 									tamañoalturamultiplymobile = (miniimage.height / 2.8f);
 
 									filaX = (scaledScreenWidth - 60 - 3 * tamañoanchomultiplymobile) / 2;
-									aabrilineas = 3 * (ventarina / 3f - Mathf.Floor (ventarina / 3f));
-									if (ventarina % 3 == 0 && ventarina > 0)
+									abrirlineas = 3 * (posicionmosaico / 3f - Mathf.Floor (posicionmosaico / 3f));
+									if (posicionmosaico % 3 == 0 && posicionmosaico > 0)
 										abrircolumnas = abrircolumnas + 1;
 									BotonColor (-1);
 									if (!(Mathf.Abs (alturascroll) > abrircolumnas) && !(abrircolumnas - Mathf.Abs (alturascroll) >= 3)) {
-										if (GUI.Button (new Rect (30 + aabrilineas * (tamañoanchomultiplymobile + filaX), scaledScreenHeight / 3 + (abrircolumnas + alturascroll) * (tamañoalturamultiplymobile + 20), tamañoanchomultiplymobile, tamañoalturamultiplymobile), imagebutton)) {
+										if (GUI.Button (new Rect (30 + abrirlineas * (tamañoanchomultiplymobile + filaX), scaledScreenHeight / 3 + (abrircolumnas + alturascroll) * (tamañoalturamultiplymobile + 20), tamañoanchomultiplymobile, tamañoalturamultiplymobile), imagebutton)) {
 											PermanentContinue.instantmosaico = false;
 											if (PermanentContinue.playerhasstatusselected == -1 && !PermanentContinue.verstatus) {
 												PermanentContinue.instantselectedcard = card.ToString ();
@@ -1070,7 +1070,7 @@ public class juego : MonoBehaviour
 								PermanentContinue.generalintselected = PermanentContinue.statusintselected;
 							foreach (object card in cartaenseñar) {
 								if (contador % 2 == 0 && card.ToString ().Substring (0, 1) == claseenseñar) {
-									ventarina = ventarina + 1;
+									posicionmosaico = posicionmosaico + 1;
 									miniimage = (Texture2D)Resources.Load ("cartas/" + listaidiomas [PermanentVariables.selectidioma.ToString ()] + "/" + card.ToString (), typeof(Texture2D));
 									if (card.ToString ().Substring (card.ToString ().Length - 2, 2) == "v2")
 										miniimage = (Texture2D)Resources.Load ("cartas/" + listaidiomas [PermanentVariables.selectidioma.ToString ()] + "/" + card.ToString ().Substring (0, card.ToString ().Length - 2), typeof(Texture2D));
@@ -1147,7 +1147,7 @@ public class juego : MonoBehaviour
 										}
 
 									} else if (PermanentContinue.iscartaflipping && PermanentContinue.generalintselected == contador) {
-										if (UnityBuiltins.parseFloat (arrayDetails3 [0].ToString ()) > 0 && changingcaaaard) {
+										if (UnityBuiltins.parseFloat (arrayDetails3 [0].ToString ()) > 0 && changingcard) {
 											arrayDetails3 [2] = UnityBuiltins.parseFloat (arrayDetails3 [2].ToString ()) + Mathf.Abs ((scaledScreenWidth / 2 - filaX)) / (25.0f / cardsswitchspeed * 2);
 											if (UnityBuiltins.parseFloat (arrayDetails3 [2].ToString ()) > filaX)
 												arrayDetails3 [2] = filaX;
@@ -1170,12 +1170,12 @@ public class juego : MonoBehaviour
 										}
 									}
 									if (PermanentContinue.iscartaflipping && PermanentContinue.generalintselected == contador) {
-										if (UnityBuiltins.parseFloat (arrayDetails3 [3].ToString ()) >= tamañoalturanomultiply && (PermanentContinue.iscartaflipping || usingcardslide) && !changingcaaaard) {
+										if (UnityBuiltins.parseFloat (arrayDetails3 [3].ToString ()) >= tamañoalturanomultiply && (PermanentContinue.iscartaflipping || usingcardslide) && !changingcard) {
 											arrayDetails3 [3] = UnityBuiltins.parseFloat (arrayDetails3 [3].ToString ()) + Mathf.Abs ((scaledScreenHeight / 2 - tamañoalturanomultiply)) / 20.0f;
 											if (UnityBuiltins.parseFloat (arrayDetails3 [3].ToString ()) > tamañoanchomultiplymobile * 2) {
 												arrayDetails3 [3] = -tamañoanchomultiplymobile * 2;
 												usingcardslide = false;
-												changingcaaaard = true;
+												changingcard = true;
 											}
 										} else {
 											miniimage = (Texture2D)Resources.Load ("cartas/" + listaidiomas [PermanentVariables.selectidioma.ToString ()] + "/" + PermanentContinue.iscartaflippingtocard.ToString (), typeof(Texture2D));
@@ -1198,7 +1198,7 @@ public class juego : MonoBehaviour
 										PermanentContinue.generalintselected = contador;
 										PermanentContinue.iscartaflipping = false;
 										PermanentContinue.iscartaflippingtocard = "XXX";
-										changingcaaaard = false;
+										changingcard = false;
 										if (!PermanentContinue.verstatus && PermanentContinue.playerhasstatusselected == -1) {
 											PermanentContinue.instantselectedcard = card.ToString ();
 										} else {
@@ -1225,7 +1225,7 @@ public class juego : MonoBehaviour
 										if (PermanentContinue.instantselectedcard == "")
 											usingcardslide = true;
 										else {
-											changingcaaaard = false;
+											changingcard = false;
 											PermanentContinue.instantselectedcard = PermanentContinue.iscartaflippingtocard.ToString ();
 											if (PermanentContinue.iscartaflippingtocard.ToString ().Substring (0, 1) == "M")
 												mandatory (PermanentContinue.iscartaflippingtocard.ToString (), 0);
@@ -1318,7 +1318,7 @@ public class juego : MonoBehaviour
 										PermanentContinue.instantintselected = 0;
 										PermanentContinue.arrayDetalles [0] = new Array ();
 										alturamosaico = 0;
-										changingcaaaard = false;
+										changingcard = false;
 									} else if (PermanentContinue.usingCOPYPASTAcard == "I18") {
 										PermanentContinue.usingCOPYPASTA = false;
 										PermanentContinue.playerhasstatusselected = -1;
@@ -1328,7 +1328,7 @@ public class juego : MonoBehaviour
 										alturamosaico = 0;
 									} else if (PermanentContinue.usingCOPYPASTAcard == "I19") {
 										PermanentContinue.iscartaflipping = false;
-										changingcaaaard = false;
+										changingcard = false;
 										PermanentContinue.iscartaflippingtocard = "XXX";
 										PermanentContinue.playerhasinstantselected = -1;
 										PermanentContinue.instantselectedcard = "";
@@ -1355,7 +1355,7 @@ public class juego : MonoBehaviour
 					} else if (PermanentContinue.usingCOPYPASTA) {
 						int contador = 0;
 						int abrircolumnas = 0;
-						float aabrilineas = 0;
+						float abrirlineas = 0;
 						float filaX = 0;
 						float tamañoanchomultiplymobile = 0;
 						float tamañoalturamultiplymobile = 0;
@@ -1382,12 +1382,12 @@ public class juego : MonoBehaviour
 								tamañoalturamultiplymobile = (miniimage.height / 2.8f);
 
 								filaX = (scaledScreenWidth - 60 - 3 * tamañoanchomultiplymobile) / 2;
-								aabrilineas = 3 * (contador / 3f - Mathf.Floor (contador / 3f));
+								abrirlineas = 3 * (contador / 3f - Mathf.Floor (contador / 3f));
 								if (contador % 3 == 0 && contador > 0)
 									abrircolumnas = abrircolumnas + 1;
 								BotonColor (-1);
 								if (!(Mathf.Abs (alturascroll) > abrircolumnas) && !(abrircolumnas - Mathf.Abs (alturascroll) >= 3)) {
-									if (GUI.Button (new Rect (30 + aabrilineas * (tamañoanchomultiplymobile + filaX), scaledScreenHeight / 3 + (abrircolumnas + alturascroll) * (tamañoalturamultiplymobile + 20), tamañoanchomultiplymobile, tamañoalturamultiplymobile), imagebutton)) {
+									if (GUI.Button (new Rect (30 + abrirlineas * (tamañoanchomultiplymobile + filaX), scaledScreenHeight / 3 + (abrircolumnas + alturascroll) * (tamañoalturamultiplymobile + 20), tamañoanchomultiplymobile, tamañoalturamultiplymobile), imagebutton)) {
 										PermanentContinue.instantmosaico = false;
 										PermanentContinue.instantselectedcard = card.ToString ();
 										if (PermanentContinue.playerhasinstantselected != -1)
@@ -1478,7 +1478,7 @@ public class juego : MonoBehaviour
 									}
 
 								} else if (PermanentContinue.iscartaflipping && PermanentContinue.generalintselected == contador) {
-									if (UnityBuiltins.parseFloat (arrayDetails3 [0].ToString ()) > 0 && changingcaaaard) {
+									if (UnityBuiltins.parseFloat (arrayDetails3 [0].ToString ()) > 0 && changingcard) {
 										arrayDetails3 [2] = UnityBuiltins.parseFloat (arrayDetails3 [2].ToString ()) + Mathf.Abs ((scaledScreenWidth / 2 - filaX)) / (25.0f / cardsswitchspeed * 2);
 										if (UnityBuiltins.parseFloat (arrayDetails3 [2].ToString ()) > filaX)
 											arrayDetails3 [2] = filaX;
@@ -1501,12 +1501,12 @@ public class juego : MonoBehaviour
 									}
 								}
 								if (PermanentContinue.iscartaflipping && PermanentContinue.generalintselected == contador) {
-									if (UnityBuiltins.parseFloat (arrayDetails3 [3].ToString ()) >= tamañoalturanomultiply && (PermanentContinue.iscartaflipping || usingcardslide) && !changingcaaaard) {
+									if (UnityBuiltins.parseFloat (arrayDetails3 [3].ToString ()) >= tamañoalturanomultiply && (PermanentContinue.iscartaflipping || usingcardslide) && !changingcard) {
 										arrayDetails3 [3] = UnityBuiltins.parseFloat (arrayDetails3 [3].ToString ()) + Mathf.Abs ((scaledScreenHeight / 2 - tamañoalturanomultiply)) / 20.0f;
 										if (UnityBuiltins.parseFloat (arrayDetails3 [3].ToString ()) > tamañoanchomultiplymobile * 2) {
 											arrayDetails3 [3] = -tamañoanchomultiplymobile * 2;
 											usingcardslide = false;
-											changingcaaaard = true;
+											changingcard = true;
 										}
 									} else {
 										miniimage = (Texture2D)Resources.Load ("cartas/" + listaidiomas [PermanentVariables.selectidioma.ToString ()] + "/" + PermanentContinue.iscartaflippingtocard.ToString (), typeof(Texture2D));
@@ -1524,7 +1524,7 @@ public class juego : MonoBehaviour
 									PermanentContinue.generalintselected = contador;
 									PermanentContinue.iscartaflipping = false;
 									PermanentContinue.iscartaflippingtocard = "XXX";
-									changingcaaaard = false;
+									changingcard = false;
 									PermanentContinue.instantselectedcard = card.ToString ();
 								}
 								BotonColor (2);
@@ -1608,11 +1608,11 @@ public class juego : MonoBehaviour
 								journalActivate = false;
 							if (PermanentContinue.journal.Count > 0 && journalfilasinteradas != PermanentContinue.journal.Count) {
 								textareaHistory = "";
-								int plylint = 0;
+								int numturno = 0;
 								for (int i = 0; i < PermanentContinue.journal.Count; i++) {
 									if (PermanentContinue.journal [i].ToString ().Contains ("idioma[25]") || PermanentContinue.journal [i].ToString ().Contains ("idioma[26]") || PermanentContinue.journal [i].ToString ().Contains ("idioma[46]"))
-										plylint = plylint + 1;
-									textareaHistory = textareaHistory + "\t" + idioma [27].ToString () + plylint.ToString () + ": " + PermanentContinue.journal [i].ToString ().Replace ("idioma[25]", idioma [25].ToString ()).Replace ("idioma[26]", idioma [26].ToString ()).Replace ("idioma[44]", idioma [44].ToString ()).Replace ("idioma[45]", idioma [45].ToString ()).Replace ("idioma[46]", idioma [46].ToString ()).Replace ("idioma[47]", idioma [47].ToString ()).Replace ("idioma[48]", idioma [48].ToString ()).Replace ("idioma[49]", idioma [49].ToString ()).Replace ("idioma[50]", idioma [50].ToString ()).Replace ("idioma[51]", idioma [51].ToString ()) + System.Environment.NewLine;
+										numturno = numturno + 1;
+									textareaHistory = textareaHistory + "\t" + idioma [27].ToString () + numturno.ToString () + ": " + PermanentContinue.journal [i].ToString ().Replace ("idioma[25]", idioma [25].ToString ()).Replace ("idioma[26]", idioma [26].ToString ()).Replace ("idioma[44]", idioma [44].ToString ()).Replace ("idioma[45]", idioma [45].ToString ()).Replace ("idioma[46]", idioma [46].ToString ()).Replace ("idioma[47]", idioma [47].ToString ()).Replace ("idioma[48]", idioma [48].ToString ()).Replace ("idioma[49]", idioma [49].ToString ()).Replace ("idioma[50]", idioma [50].ToString ()).Replace ("idioma[51]", idioma [51].ToString ()) + System.Environment.NewLine;
 								}
 
 							}
@@ -1793,7 +1793,7 @@ public class juego : MonoBehaviour
 							PermanentContinue.generalintselected = PermanentContinue.generalintselected + 1;
 							if (!PermanentContinue.usingCOPYPASTA) {
 								PermanentContinue.generalintselected = PermanentContinue.generalintselected + 1;
-								changingcaaaard = false;
+								changingcard = false;
 							}
 							if (PermanentContinue.playerhasstatusselected == -1 && !PermanentContinue.verstatus || PermanentContinue.usingCOPYPASTA) {
 								PermanentContinue.instantselectedcard = enseñarcarta [PermanentContinue.generalintselected].ToString ();
@@ -1807,7 +1807,7 @@ public class juego : MonoBehaviour
 						PermanentContinue.generalintselected = PermanentContinue.generalintselected - 1;
 						if (!PermanentContinue.usingCOPYPASTA) {
 							PermanentContinue.generalintselected = PermanentContinue.generalintselected - 1;
-							changingcaaaard = false;
+							changingcard = false;
 						}
 						if (PermanentContinue.playerhasstatusselected == -1 && !PermanentContinue.verstatus || PermanentContinue.usingCOPYPASTA) {
 							PermanentContinue.instantselectedcard = enseñarcarta [PermanentContinue.generalintselected].ToString ();

@@ -60,10 +60,10 @@ public class Players : MonoBehaviour{
 		GUILayout.BeginVertical();	//Empezamos el grupo de controles
                 float screenWidth = Screen.width / aspect;
                 float screenHeightAdj = Screen.height / aspect;
-                GUISkin skintresler = Resources.Load("MySkin", typeof(GUISkin)) as GUISkin;
+                GUISkin mySkin = Resources.Load("MySkin", typeof(GUISkin)) as GUISkin;
                 GUISkin skindefault = Resources.Load("GUIskin default", typeof(GUISkin)) as GUISkin;
 
-                GUI.skin = skintresler;
+                GUI.skin = mySkin;
 
                 GUIStyle labelStyle = new GUIStyle();
 		labelStyle.fontSize = 20;
