@@ -176,8 +176,7 @@ public class juego : MonoBehaviour
 
 			RandomizeArray (cartasmonton);
 			if (PermanentContinue.usingCOPYPASTAcard == "") {
-				Array tempcartasmonton = new Array ("M14");
-				cartasmonton = tempcartasmonton.Concat (cartasmonton);
+				cartasmonton = new Array ("M14").Concat (cartasmonton);
 			}
 		}
 	}
@@ -200,9 +199,7 @@ public class juego : MonoBehaviour
 				foreach (object negativecardA04 in RecorrerArray (tempcartasjugador)) {
 					if (object.Equals (negativecardA04, "A04") || object.Equals (negativecardA04, "A04v2")) {
 						if (int.Parse (tempcartasjugador [contador + 1].ToString ()) > 0) {
-							int num = int.Parse (tempcartasjugador [contador + 1].ToString ());
-							num--;
-							tempcartasjugador [contador + 1] = num.ToString ();
+							tempcartasjugador [contador + 1] = (int.Parse (tempcartasjugador [contador + 1].ToString ()) - 1).ToString ();
 						}
 						if (int.Parse (tempcartasjugador [contador + 1].ToString ()) == 0) {
 							if (tempcartasjugador [contador].ToString ().Substring (tempcartasjugador [contador].ToString ().Length - 2, 2) == "v2")
@@ -536,21 +533,21 @@ public class juego : MonoBehaviour
 			else
 				abrirarray.Add (card + "v2");
 			if (card == "S08")
-				abrirarray.Add (3.ToString ());
+				abrirarray.Add ("3");
 			else if (card == "S06")
-				abrirarray.Add (3.ToString ());
+				abrirarray.Add ("3");
 			else if (card == "S07")
-				abrirarray.Add (3.ToString ());
+				abrirarray.Add ("3");
 			else if (card == "S11")
-				abrirarray.Add (3.ToString ());
+				abrirarray.Add ("3");
 			else if (card == "S15")
-				abrirarray.Add (2.ToString ());
+				abrirarray.Add ("2");
 			else if (card == "S24")
 				abrirarray.Add (jugadores.Count.ToString ());
 			else if (card == "S26")
 				abrirarray.Add (jugadores.Count.ToString ());
 			else if (card == "S29")
-				abrirarray.Add (4.ToString ());
+				abrirarray.Add ("4");
 			else
 				abrirarray.Add ("-1");
 			if (card != "SI21" && card != "SI26" && PermanentContinue.usingCOPYPASTAcard == "")
@@ -563,8 +560,7 @@ public class juego : MonoBehaviour
 			foreach (object card2 in abrirarray) {
 				if (contador % 2 != 0 && temparray2 [contador - 1].ToString ().Substring (0, 1) == "S" && int.Parse (card2.ToString ()) >= 0) {
 					if (int.Parse (card2.ToString ()) > 0) {
-						string numero2 = (int.Parse (card2.ToString ()) - 1).ToString ();
-						temparray2 [contador] = numero2;
+						temparray2 [contador] = (int.Parse (card2.ToString ()) - 1).ToString ();
 					}
 					if (int.Parse (temparray2 [contador].ToString ()) == 0) {
 						if (temparray2 [contador - 1].ToString ().Substring (temparray2 [contador - 1].ToString ().Length - 2, 2) != "v2")
@@ -658,12 +654,9 @@ public class juego : MonoBehaviour
 	}
 	public virtual void OnGUI ()
 	{
-		float currentScreen = 0;
-		float targetScreen = 0;
 		{
-
-			currentScreen = Screen.height;
-			targetScreen = 380;
+			float currentScreen = Screen.height;
+			float targetScreen = 380;
 			currentScreen = currentScreen / targetScreen * 10 / 16;
 			if (currentScreen < 1)
 				currentScreen = 1;
@@ -676,8 +669,7 @@ public class juego : MonoBehaviour
 			float scaledScreenWidth = Screen.width / currentScreen;
 			float scaledScreenHeight = Screen.height / currentScreen;
 			Rect popup = new Rect (scaledScreenWidth / 2 - PermanentVariables.popupwidth / 2, scaledScreenHeight / 2 - PermanentVariables.popupheight / 2, PermanentVariables.popupwidth, PermanentVariables.popupheight);
-			GUISkin use_skin = (GUISkin)Resources.Load ("MySkin", typeof(GUISkin));
-			GUI.skin = use_skin;
+			GUI.skin = (GUISkin)Resources.Load ("MySkin", typeof(GUISkin));
 
 			BotonColor (2);
 			GUIStyle labelstyle = new GUIStyle ();
@@ -846,7 +838,7 @@ public class juego : MonoBehaviour
 						PermanentContinue.voltearcarta = -1;
 					}
 					labelstyle.fontSize = 18;
-					labelstyle.font = labelstyle.font = (Font)Resources.Load ("fonts/upcib", typeof(Font));
+					labelstyle.font = (Font)Resources.Load ("fonts/upcib", typeof(Font));
 					if (PermanentContinue.actualjugador + 1 < jugadores.Count)
 						GUI.Box (new Rect (scaledScreenWidth / 2 - scaledScreenWidth / 3 / 2, scaledScreenHeight / 2 + scaledScreenHeight / 4 + 42 + 26, scaledScreenWidth / 3, 30), idioma [12].ToString () + jugadores [PermanentContinue.actualjugador + 1], labelstyle);
 					else
@@ -1092,8 +1084,7 @@ public class juego : MonoBehaviour
 										filaX = scaledScreenWidth / 2 - tamañoanchomultiplymobile / 2;
 										tamañoalturanomultiply = 0;
 										if (arrayDetails.Count < tempcartaenseñar.Count / 2f) {
-											Array arrayDetails2 = new Array (tamañoanchomultiplymobile, tamañoalturamultiplymobile, filaX, tamañoalturanomultiply);
-											arrayDetails [contador / 2] = arrayDetails2;
+											arrayDetails [contador / 2] = new Array (tamañoanchomultiplymobile, tamañoalturamultiplymobile, filaX, tamañoalturanomultiply);
 										}
 									} else {
 										tamañoanchomultiplymobile = (miniimage.width / 2.8f);
@@ -1106,8 +1097,7 @@ public class juego : MonoBehaviour
 											tamañoalturanomultiply = (int)(miniimage.height / 1.1f / 2 - tamañoalturamultiplymobile / 2);
 										}
 										if (arrayDetails.Count < tempcartaenseñar.Count / 2f) {
-											Array arrayDetails2 = new Array (tamañoanchomultiplymobile, tamañoalturamultiplymobile, filaX, tamañoalturanomultiply);
-											arrayDetails [contador / 2] = arrayDetails2;
+											arrayDetails [contador / 2] = new Array (tamañoanchomultiplymobile, tamañoalturamultiplymobile, filaX, tamañoalturanomultiply);
 										}
 									}
 									Array arrayDetails3 = new Array (arrayDetails [contador / 2]);
@@ -1422,8 +1412,7 @@ public class juego : MonoBehaviour
 									filaX = scaledScreenWidth / 2 - tamañoanchomultiplymobile / 2;
 									tamañoalturanomultiply = 0;
 									if (arrayDetails.Count < tempcartaenseñar.Count) {
-										Array arrayDetails2 = new Array (tamañoanchomultiplymobile, tamañoalturamultiplymobile, filaX, tamañoalturanomultiply);
-										arrayDetails [contador] = arrayDetails2;
+										arrayDetails [contador] = new Array (tamañoanchomultiplymobile, tamañoalturamultiplymobile, filaX, tamañoalturanomultiply);
 
 									}
 								} else {
@@ -1437,8 +1426,7 @@ public class juego : MonoBehaviour
 										tamañoalturanomultiply = (int)(miniimage.height / 1.1f / 2 - tamañoalturamultiplymobile / 2);
 									}
 									if (arrayDetails.Count < tempcartaenseñar.Count) {
-										Array arrayDetails2 = new Array (tamañoanchomultiplymobile, tamañoalturamultiplymobile, filaX, tamañoalturanomultiply);
-										arrayDetails [contador] = arrayDetails2;
+										arrayDetails [contador] = new Array (tamañoanchomultiplymobile, tamañoalturamultiplymobile, filaX, tamañoalturanomultiply);
 									}
 								}
 								Array arrayDetails3 = new Array (arrayDetails [contador]);

@@ -1,16 +1,15 @@
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 [Serializable]
-public partial class agerip : MonoBehaviour
+public class agerip : MonoBehaviour
 {
     public float time;
 
     public virtual void Update()
     {
         time += Time.deltaTime;
-        if (UnityEngine.Application.loadedLevelName == "plus18")
+        if (Application.loadedLevelName == "plus18")
         {
             if (time < .5f)
             {
@@ -29,7 +28,7 @@ public partial class agerip : MonoBehaviour
             if (GetComponent<Renderer>().material.color.a <= .05f) Application.LoadLevel(1);
         }
 
-        if (UnityEngine.Application.loadedLevelName == "ripwin")
+        if (Application.loadedLevelName == "ripwin")
         {
             if (PermanentVariables.started) ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = (Sprite)Resources.Load("rip1", typeof(Sprite));
             else ((SpriteRenderer) GetComponent(typeof(SpriteRenderer))).sprite = (Sprite) Resources.Load("YouWin", typeof (Sprite));
@@ -66,7 +65,7 @@ public partial class agerip : MonoBehaviour
         GUILayout.BeginArea(new Rect(0, 0, Screen.width, Screen.height));
         GUILayout.BeginVertical();
 
-        if (UnityEngine.Application.loadedLevelName == "ripwin")
+        if (Application.loadedLevelName == "ripwin")
         {
             var desc = new GUIStyle();
             desc.fontSize = 15;

@@ -1,9 +1,8 @@
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 [System.Serializable]
-public partial class idiomaswitch : MonoBehaviour
+public class idiomaswitch : MonoBehaviour
 {
     public virtual void changeIdioma()
     {
@@ -27,9 +26,8 @@ public partial class idiomaswitch : MonoBehaviour
 
                 if (GameObject.Find(PermanentVariables.listaidiomas[i.ToString()].ToString()).GetComponent<Renderer>().material.color.a < .3f)
                 {
-                    float minalpha = .3f;
                     SetAlpha(GameObject.Find(PermanentVariables.listaidiomas[i.ToString()].ToString()).GetComponent<Renderer>(),
-                        minalpha);
+                        .3f);
                 }
             }
         }   

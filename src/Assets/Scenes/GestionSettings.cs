@@ -53,7 +53,6 @@ public class GestionSettings : MonoBehaviour {
 	float w=Screen.width/ratio;
 	float h=Screen.height/ratio;
 	GUISkin mySkin = (Resources.Load("MySkin", typeof(GUISkin)) as GUISkin); 
-	GUISkin Skindefault = (Resources.Load("GUIskin default", typeof(GUISkin)) as GUISkin); 
 	GUI.skin=mySkin;
 
 	GUI.skin.button.normal.background=Resources.Load("boton", typeof(Texture2D)) as Texture2D;

@@ -61,7 +61,6 @@ public class Players : MonoBehaviour{
                 float screenWidth = Screen.width / aspect;
                 float screenHeightAdj = Screen.height / aspect;
                 GUISkin mySkin = Resources.Load("MySkin", typeof(GUISkin)) as GUISkin;
-                GUISkin skindefault = Resources.Load("GUIskin default", typeof(GUISkin)) as GUISkin;
 
                 GUI.skin = mySkin;
 
@@ -266,10 +265,8 @@ public class Players : MonoBehaviour{
     
     public void Update(){
     
-            Sprite back = null;
-            Sprite back2 = null;
-            back = (Sprite)Resources.Load("introbackground", typeof(Sprite));
-            back2 = (Sprite)Resources.Load("fondoappingame", typeof(Sprite));
+            Sprite back = (Sprite)Resources.Load("introbackground", typeof(Sprite));
+            Sprite back2 = (Sprite)Resources.Load("fondoappingame", typeof(Sprite));
             if (showButton && !HowTo  && !HowToPolitc && !PermanentVariables.NewGame  && !exit)
                 GameObject.Find("Fondo").GetComponent<SpriteRenderer>().sprite = back;
             else
