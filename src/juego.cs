@@ -237,14 +237,14 @@ public class juego : MonoBehaviour
 				abrirarray.Add ("0");
 				cartasusadas.RemoveAt (cartasusadas.Count - 1);
 			} else {
-				if (PermanentContinue.usingCOPYPASTAcard == "" && PermanentContinue.instantselectedcard.ToString ().Substring (PermanentContinue.instantselectedcard.ToString ().Length - 2, 2) != "v2") {
+				if (PermanentContinue.usingCOPYPASTAcard == "" && PermanentContinue.instantselectedcard.Substring (PermanentContinue.instantselectedcard.Length - 2, 2) != "v2") {
 					cartasusadas.Add (card);
-					PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'");
+					PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card] + "'");
 					abrirarray.RemoveAt (PermanentContinue.instantintselected);
 					abrirarray.RemoveAt (PermanentContinue.instantintselected);
 				} else if (PermanentContinue.usingCOPYPASTAcard != "") {
 					cartasusadas.Add (PermanentContinue.usingCOPYPASTAcard);
-					PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard.ToString ()] + "'" + "idioma[48]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'");
+					PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard] + "'" + "idioma[48]" + "'" + PermanentVariables.listacartas [card] + "'");
 					int contador = 0;
 					foreach (object cartacopypasta in RecorrerArray (abrirarray)) {
 						if (contador % 2 == 0 && cartacopypasta.ToString () == PermanentContinue.usingCOPYPASTAcard) {
@@ -274,14 +274,14 @@ public class juego : MonoBehaviour
 					Array arrayDestino = new Array (PermanentContinue.cartasACTIVASjugadores [PermanentContinue.playerhasstatusselected]);
 					if (PermanentContinue.usingCOPYPASTAcard == "") {
 						if (arrayDestino [PermanentContinue.statusintselected].ToString ().Substring (arrayDestino [PermanentContinue.statusintselected].ToString ().Length - 2, 2) != "v2")
-							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ()] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
+							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ()] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
 						else
-							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ().Substring (0, arrayDestino [PermanentContinue.statusintselected].ToString ().Length - 2)] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
+							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ().Substring (0, arrayDestino [PermanentContinue.statusintselected].ToString ().Length - 2)] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
 					} else {
 						if (arrayDestino [PermanentContinue.statusintselected].ToString ().Substring (arrayDestino [PermanentContinue.statusintselected].ToString ().Length - 2, 2) != "v2")
-							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard.ToString ()] + "'" + "idioma[48]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ()] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
+							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard] + "'" + "idioma[48]" + "'" + PermanentVariables.listacartas [card] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ()] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
 						else
-							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard.ToString ()] + "'" + "idioma[48]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ().Substring (0, arrayDestino [PermanentContinue.statusintselected].ToString ().Length - 2)] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
+							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard] + "'" + "idioma[48]" + "'" + PermanentVariables.listacartas [card] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ().Substring (0, arrayDestino [PermanentContinue.statusintselected].ToString ().Length - 2)] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
 					}
 					if (arrayDestino [PermanentContinue.statusintselected].ToString () == "SI21")
 						cartasusadas.Add ("I21");
@@ -325,9 +325,9 @@ public class juego : MonoBehaviour
 				Array RemoveInstantArray = new Array (abrirarray);
 				string discardreason;
 				if (PermanentContinue.usingCOPYPASTAcard == "")
-					discardreason = jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'" + "idioma[44]";
+					discardreason = jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card] + "'" + "idioma[44]";
 				else
-					discardreason = jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard.ToString ()] + "idioma[48]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'" + "idioma[44]";
+					discardreason = jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard] + "idioma[48]" + "'" + PermanentVariables.listacartas [card] + "'" + "idioma[44]";
 
 				foreach (object card2 in abrirarray) {
 					if (contador % 2 == 0 && card2.ToString ().Substring (0, 1) == "S") {
@@ -343,7 +343,7 @@ public class juego : MonoBehaviour
 						RemoveInstantArray.RemoveAt (contador);
 						RemoveInstantArray.RemoveAt (contador);
 						contador = contador - 2;
-					} else if (object.Equals (card2, card) && PermanentContinue.instantselectedcard.ToString () == card && !PermanentContinue.usingCOPYPASTA) {
+					} else if (object.Equals (card2, card) && PermanentContinue.instantselectedcard == card && !PermanentContinue.usingCOPYPASTA) {
 						RemoveInstantArray.RemoveAt (contador);
 						RemoveInstantArray.RemoveAt (contador);
 						contador = contador - 2;
@@ -361,9 +361,9 @@ public class juego : MonoBehaviour
 				PermanentContinue.journal.Add (discardreason);
 				abrirarray = new Array (RemoveInstantArray);
 				if (PermanentContinue.usingCOPYPASTAcard == "")
-					cartasusadas.Add (PermanentContinue.instantselectedcard.ToString ());
+					cartasusadas.Add (PermanentContinue.instantselectedcard);
 				else
-					cartasusadas.Add (PermanentContinue.usingCOPYPASTAcard.ToString ());
+					cartasusadas.Add (PermanentContinue.usingCOPYPASTAcard);
 				ocultarinstantmenu = true;
 			}
 		}
@@ -410,14 +410,14 @@ public class juego : MonoBehaviour
 					Array arrayDestino = new Array (PermanentContinue.cartasACTIVASjugadores [PermanentContinue.playerhasstatusselected]);
 					if (PermanentContinue.usingCOPYPASTAcard == "") {
 						if (arrayDestino [PermanentContinue.statusintselected].ToString ().Substring (arrayDestino [PermanentContinue.statusintselected].ToString ().Length - 2, 2) != "v2")
-							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ()] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
+							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ()] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
 						else
-							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ().Substring (0, arrayDestino [PermanentContinue.statusintselected].ToString ().Length - 2)] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
+							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ().Substring (0, arrayDestino [PermanentContinue.statusintselected].ToString ().Length - 2)] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
 					} else {
 						if (arrayDestino [PermanentContinue.statusintselected].ToString ().Substring (arrayDestino [PermanentContinue.statusintselected].ToString ().Length - 2, 2) != "v2")
-							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard.ToString ()] + "'" + "idioma[48]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ()] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
+							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard] + "'" + "idioma[48]" + "'" + PermanentVariables.listacartas [card] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ()] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
 						else
-							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard.ToString ()] + "'" + "idioma[48]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ().Substring (0, arrayDestino [PermanentContinue.statusintselected].ToString ().Length - 2)] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
+							PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard] + "'" + "idioma[48]" + "'" + PermanentVariables.listacartas [card] + "'" + "idioma[49]" + "'" + PermanentVariables.listacartas [arrayDestino [PermanentContinue.statusintselected].ToString ().Substring (0, arrayDestino [PermanentContinue.statusintselected].ToString ().Length - 2)] + "'" + "idioma[50]" + jugadores [PermanentContinue.playerhasstatusselected]);
 					}
 					if (arrayDestino [PermanentContinue.statusintselected].ToString () == "SI21")
 						cartasusadas.Add ("I21");
@@ -448,10 +448,10 @@ public class juego : MonoBehaviour
 					cartasusadas.RemoveAt (cartasusadas.Count - 1);
 				} else {
 					if (PermanentContinue.usingCOPYPASTAcard == "")
-						PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'");
+						PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card] + "'");
 					else
-						PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard.ToString ()]
-							+ "idioma[48]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'");
+						PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard]
+							+ "idioma[48]" + "'" + PermanentVariables.listacartas [card] + "'");
 					if (PermanentContinue.usingCOPYPASTAcard == "") {
 						abrirarray.RemoveAt (PermanentContinue.instantintselected);
 						abrirarray.RemoveAt (PermanentContinue.instantintselected);
@@ -484,10 +484,10 @@ public class juego : MonoBehaviour
 					cartasusadas.RemoveAt (cartasusadas.Count - 1);
 				} else {
 					if (PermanentContinue.usingCOPYPASTAcard == "")
-						PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'");
+						PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + "'" + PermanentVariables.listacartas [card] + "'");
 					else
-						PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard.ToString ()]
-							+ "idioma[48]" + "'" + PermanentVariables.listacartas [card.ToString ()] + "'");
+						PermanentContinue.journal.Add (jugadores [PermanentContinue.playerhasinstantselected] + "idioma[47]" + PermanentVariables.listacartas [PermanentContinue.usingCOPYPASTAcard]
+							+ "idioma[48]" + "'" + PermanentVariables.listacartas [card] + "'");
 					if (PermanentContinue.usingCOPYPASTAcard == "") {
 						abrirarray.RemoveAt (PermanentContinue.instantintselected);
 						abrirarray.RemoveAt (PermanentContinue.instantintselected);
@@ -1168,7 +1168,7 @@ public class juego : MonoBehaviour
 												changingcard = true;
 											}
 										} else {
-											miniimage = (Texture2D)Resources.Load ("cartas/" + listaidiomas [PermanentVariables.selectidioma.ToString ()] + "/" + PermanentContinue.iscartaflippingtocard.ToString (), typeof(Texture2D));
+											miniimage = (Texture2D)Resources.Load ("cartas/" + listaidiomas [PermanentVariables.selectidioma.ToString ()] + "/" + PermanentContinue.iscartaflippingtocard, typeof(Texture2D));
 											imagebutton.image = miniimage;
 											arrayDetails3 [3] = UnityBuiltins.parseFloat (arrayDetails3 [3].ToString ()) + Mathf.Abs ((scaledScreenHeight / 2 - tamañoalturanomultiply)) / 30.0f;
 											if (UnityBuiltins.parseFloat (arrayDetails3 [3].ToString ()) > tamañoalturanomultiply)
@@ -1216,14 +1216,14 @@ public class juego : MonoBehaviour
 											usingcardslide = true;
 										else {
 											changingcard = false;
-											PermanentContinue.instantselectedcard = PermanentContinue.iscartaflippingtocard.ToString ();
-											if (PermanentContinue.iscartaflippingtocard.ToString ().Substring (0, 1) == "M")
-												mandatory (PermanentContinue.iscartaflippingtocard.ToString (), 0);
-											if (PermanentContinue.iscartaflippingtocard.ToString ().Substring (0, 1) == "A")
-												action (PermanentContinue.iscartaflippingtocard.ToString (), 0);
-											if (PermanentContinue.iscartaflippingtocard.ToString ().Substring (0, 1) == "I")
-												instant (PermanentContinue.iscartaflippingtocard.ToString (), 0);
-											if (PermanentContinue.instantselectedcard.ToString ().Substring (0, 1) != "I") {
+											PermanentContinue.instantselectedcard = PermanentContinue.iscartaflippingtocard;
+											if (PermanentContinue.iscartaflippingtocard.Substring (0, 1) == "M")
+												mandatory (PermanentContinue.iscartaflippingtocard, 0);
+											if (PermanentContinue.iscartaflippingtocard.Substring (0, 1) == "A")
+												action (PermanentContinue.iscartaflippingtocard, 0);
+											if (PermanentContinue.iscartaflippingtocard.Substring (0, 1) == "I")
+												instant (PermanentContinue.iscartaflippingtocard, 0);
+											if (PermanentContinue.instantselectedcard.Substring (0, 1) != "I") {
 												ocultarinstantmenu = true;
 												Array temparray = new Array (PermanentContinue.cartasACTIVASjugadores [PermanentContinue.playerhasinstantselected]);
 												contador = 0;
@@ -1258,14 +1258,14 @@ public class juego : MonoBehaviour
 								}
 							} else {
 								if (PermanentContinue.iscartaflippingtocard != "XXX")
-									PermanentContinue.instantselectedcard = PermanentContinue.iscartaflippingtocard.ToString ();
+									PermanentContinue.instantselectedcard = PermanentContinue.iscartaflippingtocard;
 								if (PermanentContinue.usingCOPYPASTAcard == "")
 									PermanentContinue.instanttostatus = PermanentContinue.instantselectedcard;
 								else
 									PermanentContinue.instanttostatus = PermanentContinue.usingCOPYPASTAcard;
 								instant (PermanentContinue.instantselectedcard, 1);
 								if (!object.Equals (cartaenseñar [PermanentContinue.generalintselected], "S26")) {
-									if (GUI.Button (new Rect (scaledScreenWidth / 2 - scaledScreenWidth / 3 / 2, scaledScreenHeight - 70, scaledScreenWidth / 3, 30), PermanentContinue.textoaccioncarta.ToString () + " " + idioma [37].ToString ())) {
+									if (GUI.Button (new Rect (scaledScreenWidth / 2 - scaledScreenWidth / 3 / 2, scaledScreenHeight - 70, scaledScreenWidth / 3, 30), PermanentContinue.textoaccioncarta + " " + idioma [37].ToString ())) {
 										instant (PermanentContinue.instantselectedcard, 0);
 										ocultarinstantmenu = true;
 										if (PermanentContinue.iscartaflippingtocard != "XXX")
@@ -1497,7 +1497,7 @@ public class juego : MonoBehaviour
 											changingcard = true;
 										}
 									} else {
-										miniimage = (Texture2D)Resources.Load ("cartas/" + listaidiomas [PermanentVariables.selectidioma.ToString ()] + "/" + PermanentContinue.iscartaflippingtocard.ToString (), typeof(Texture2D));
+										miniimage = (Texture2D)Resources.Load ("cartas/" + listaidiomas [PermanentVariables.selectidioma.ToString ()] + "/" + PermanentContinue.iscartaflippingtocard, typeof(Texture2D));
 										imagebutton.image = miniimage;
 										arrayDetails3 [3] = UnityBuiltins.parseFloat (arrayDetails3 [3].ToString ()) + Mathf.Abs ((scaledScreenHeight / 2 - tamañoalturanomultiply)) / 30.0f;
 										if (UnityBuiltins.parseFloat (arrayDetails3 [3].ToString ()) > tamañoalturanomultiply)
@@ -1528,15 +1528,15 @@ public class juego : MonoBehaviour
 									PermanentContinue.instanttostatus = PermanentContinue.instantselectedcard;
 								else
 									PermanentContinue.instanttostatus = PermanentContinue.usingCOPYPASTAcard;
-								if (PermanentContinue.instantselectedcard.ToString ().Substring (0, 1) == "I")
+								if (PermanentContinue.instantselectedcard.Substring (0, 1) == "I")
 									instant (PermanentContinue.instantselectedcard, 0);
-								else if (PermanentContinue.instantselectedcard.ToString ().Substring (0, 1) == "S")
+								else if (PermanentContinue.instantselectedcard.Substring (0, 1) == "S")
 									status (PermanentContinue.instantselectedcard, 1);
-								else if (PermanentContinue.instantselectedcard.ToString ().Substring (0, 1) == "A")
+								else if (PermanentContinue.instantselectedcard.Substring (0, 1) == "A")
 									action (PermanentContinue.instantselectedcard, 0);
-								else if (PermanentContinue.instantselectedcard.ToString ().Substring (0, 1) == "M")
+								else if (PermanentContinue.instantselectedcard.Substring (0, 1) == "M")
 									mandatory (PermanentContinue.instantselectedcard, 0);
-								if (PermanentContinue.instantselectedcard.ToString ().Substring (0, 1) != "I") {
+								if (PermanentContinue.instantselectedcard.Substring (0, 1) != "I") {
 									ocultarinstantmenu = true;
 									Array temparray = new Array (PermanentContinue.cartasACTIVASjugadores [PermanentContinue.playerhasinstantselected]);
 									contador = 0;
@@ -1866,7 +1866,7 @@ public class juego : MonoBehaviour
 				if (PermanentContinue.voltearcarta == 3)
 					spriteImage = (Sprite)Resources.Load ("cartas/" + "Rev" + cartasmonton [0].ToString ().Substring (0, 1), typeof(Sprite));
 				else if (PermanentContinue.voltearcartamemory != "")
-					spriteImage = (Sprite)Resources.Load ("cartas/" + listaidiomas [PermanentVariables.selectidioma.ToString ()] + "/" + PermanentContinue.voltearcartamemory.ToString (), typeof(Sprite));
+					spriteImage = (Sprite)Resources.Load ("cartas/" + listaidiomas [PermanentVariables.selectidioma.ToString ()] + "/" + PermanentContinue.voltearcartamemory, typeof(Sprite));
 				if (!PermanentContinue.instantaction)
 					(GameObject.Find ("Carta").GetComponent (typeof(SpriteRenderer)) as SpriteRenderer).sprite = spriteImage;
 			}
