@@ -814,7 +814,7 @@ public class juego : MonoBehaviour
 						float halfHeight = y - GameObject.Find ("Carta").GetComponent<Renderer> ().bounds.min.y;
 						float xray = ray.origin.x;
 						float yray = ray.origin.y;
-						if (!(xray < x - halfWidth) && !(xray > x + halfWidth) && !(yray < y - halfHeight) && !(yray > y + halfHeight))
+						if (xray >= x - halfWidth && xray <= x + halfWidth && yray >= y - halfHeight && yray <= y + halfHeight)
 							PermanentContinue.voltearcarta = 2;
 
 					}
@@ -905,7 +905,7 @@ public class juego : MonoBehaviour
 						for (int i = 0; i < PermanentContinue.players.Count; i++) {
 							if (PermanentContinue.playerhasinstantselected == -1 && i == 0 && !PermanentContinue.verstatus)
 								i = 1;
-							if (!(Mathf.Abs (alturascroll) > i) && !(i - Mathf.Abs (alturascroll) >= nombresamostrar)) {
+							if (Mathf.Abs (alturascroll) <= i && i - Mathf.Abs (alturascroll) < nombresamostrar) {
 								Array temparray = new Array (PermanentContinue.cartasACTIVASjugadores [i]);
 								bool arraystatus = false;
 								bool arrayinstant = false;
@@ -1029,7 +1029,7 @@ public class juego : MonoBehaviour
 									if (posicionmosaico % 3 == 0 && posicionmosaico > 0)
 										abrircolumnas = abrircolumnas + 1;
 									BotonColor (-1);
-									if (!(Mathf.Abs (alturascroll) > abrircolumnas) && !(abrircolumnas - Mathf.Abs (alturascroll) >= 3)) {
+									if (Mathf.Abs (alturascroll) <= abrircolumnas && abrircolumnas - Mathf.Abs (alturascroll) < 3) {
 										if (GUI.Button (new Rect (30 + abrirlineas * (tamañoanchomultiplymobile + filaX), scaledScreenHeight / 3 + (abrircolumnas + alturascroll) * (tamañoalturamultiplymobile + 20), tamañoanchomultiplymobile, tamañoalturamultiplymobile), imagebutton)) {
 											PermanentContinue.instantmosaico = false;
 											if (PermanentContinue.playerhasstatusselected == -1 && !PermanentContinue.verstatus) {
@@ -1376,7 +1376,7 @@ public class juego : MonoBehaviour
 								if (contador % 3 == 0 && contador > 0)
 									abrircolumnas = abrircolumnas + 1;
 								BotonColor (-1);
-								if (!(Mathf.Abs (alturascroll) > abrircolumnas) && !(abrircolumnas - Mathf.Abs (alturascroll) >= 3)) {
+								if (Mathf.Abs (alturascroll) <= abrircolumnas && abrircolumnas - Mathf.Abs (alturascroll) < 3) {
 									if (GUI.Button (new Rect (30 + abrirlineas * (tamañoanchomultiplymobile + filaX), scaledScreenHeight / 3 + (abrircolumnas + alturascroll) * (tamañoalturamultiplymobile + 20), tamañoanchomultiplymobile, tamañoalturamultiplymobile), imagebutton)) {
 										PermanentContinue.instantmosaico = false;
 										PermanentContinue.instantselectedcard = card.ToString ();
@@ -1705,16 +1705,16 @@ public class juego : MonoBehaviour
 						alturascroll = alturascrollplayers;
 					else
 						alturascroll = alturascrollstatus;
-					if (!((fp.y - lp.y) <= 0) && !(alturascroll >= 0)) {
+					if (fp.y - lp.y > 0 && alturascroll < 0) {
 						if (int.Parse (PermanentVariables.numplayers) > nombresamostrar) {
 							alturascroll = alturascroll + ((fp.y - lp.y) * Time.deltaTime * 3.75f / 10);
-							if (!(alturascroll <= 0))
+							if (alturascroll > 0)
 								alturascroll = 0;
 						}
 					}
-					if (!((fp.y - lp.y) >= 0) && !(Mathf.Abs (alturascroll) >= (int.Parse (PermanentVariables.numplayers) - (nombresamostrar - 1)))) {
+					if (fp.y - lp.y < 0 && Mathf.Abs (alturascroll) < int.Parse (PermanentVariables.numplayers) - (nombresamostrar - 1)) {
 						alturascroll = alturascroll + ((fp.y - lp.y) * Time.deltaTime * 3.75f / 10);
-						if (!(Mathf.Abs (alturascroll) <= (int.Parse (PermanentVariables.numplayers) - (nombresamostrar - 1))) && !((Mathf.Abs (alturascroll) + (int.Parse (PermanentVariables.numplayers))) <= (nombresamostrar - 1)))
+						if (Mathf.Abs (alturascroll) > int.Parse (PermanentVariables.numplayers) - (nombresamostrar - 1) && Mathf.Abs (alturascroll) + int.Parse (PermanentVariables.numplayers) > nombresamostrar - 1)
 							alturascroll = -(int.Parse (PermanentVariables.numplayers) - (nombresamostrar - 1));
 					}
 					if (PermanentContinue.playerhasinstantselected == -1 && !PermanentContinue.verstatus)
@@ -1724,27 +1724,27 @@ public class juego : MonoBehaviour
 					fp = touch.position;
 				} else if (((PermanentContinue.instantaction && PermanentContinue.playerhasinstantselected >= 0 && !PermanentContinue.usinginstantcard) || (PermanentContinue.playerhasstatusselected != -1) || (PermanentContinue.verstatus && PermanentContinue.verstatusplayerint != -1)) && PermanentContinue.instantmosaico && !journalActivate) {
 					alturascroll = alturamosaico;
-					if (!((fp.y - lp.y) <= 0) && !(alturascroll >= 0)) {
+					if (fp.y - lp.y > 0 && alturascroll < 0) {
 						alturascroll = alturascroll + ((fp.y - lp.y) * Time.deltaTime * 1.875f / 10);
-						if (!(alturascroll <= 0))
+						if (alturascroll > 0)
 							alturascroll = 0;
 					}
-					if (!((fp.y - lp.y) >= 0) && !(Mathf.Abs (alturascroll) >= actualalturaYscroll)) {
+					if (fp.y - lp.y < 0 && Mathf.Abs (alturascroll) < actualalturaYscroll) {
 						alturascroll = alturascroll + ((fp.y - lp.y) * Time.deltaTime * 1.875f / 10);
-						if (!(Mathf.Abs (alturascroll) <= actualalturaYscroll - 1))
+						if (Mathf.Abs (alturascroll) > actualalturaYscroll - 1)
 							alturascroll = -(actualalturaYscroll - 1);
 					}
 					alturamosaico = alturascroll;
 					fp = touch.position;
 				} else if (journalActivate) {
-					if (!((fp.y - lp.y) <= 0) && !(scrollViewVector [1] >= 0)) {
+					if (fp.y - lp.y > 0 && scrollViewVector [1] < 0) {
 						scrollViewVector [1] = scrollViewVector [1] + (fp.y - lp.y) * 30 * 7.7f / 10 * Time.deltaTime;
-						if (!(scrollViewVector [1] <= 0))
+						if (scrollViewVector [1] > 0)
 							scrollViewVector [1] = 0;
 					}
-					if (!((fp.y - lp.y) >= 0) && !(Mathf.Abs (scrollViewVector [1]) >= JournalScrollToMax)) {
+					if (fp.y - lp.y < 0 && Mathf.Abs (scrollViewVector [1]) < JournalScrollToMax) {
 						scrollViewVector [1] = scrollViewVector [1] + (fp.y - lp.y) * 30 * 7.7f / 10 * Time.deltaTime;
-						if (!(Mathf.Abs (scrollViewVector [1]) <= JournalScrollToMax))
+						if (Mathf.Abs (scrollViewVector [1]) > JournalScrollToMax)
 							scrollViewVector [1] = -JournalScrollToMax;
 					}
 					fp = touch.position;
@@ -1775,7 +1775,7 @@ public class juego : MonoBehaviour
 					if (PermanentContinue.usingCOPYPASTA)
 						lastvar = enseñarcarta.Count;
 
-					if (!(fp.x - lp.x <= 20)) {
+					if (fp.x - lp.x > 20) {
 
 						if (PermanentContinue.generalintselected < (lastvar - 1) * (PermanentContinue.usingCOPYPASTA ? 1 : 2)) {
 							PermanentContinue.generalintselected = PermanentContinue.generalintselected + 1;
@@ -1791,7 +1791,7 @@ public class juego : MonoBehaviour
 								PermanentContinue.statusintselected = PermanentContinue.generalintselected;
 							}
 						}
-					} else if (!((fp.x - lp.x) >= -20) && PermanentContinue.generalintselected > 0) {
+					} else if (fp.x - lp.x < -20 && PermanentContinue.generalintselected > 0) {
 						PermanentContinue.generalintselected = PermanentContinue.generalintselected - 1;
 						if (!PermanentContinue.usingCOPYPASTA) {
 							PermanentContinue.generalintselected = PermanentContinue.generalintselected - 1;
